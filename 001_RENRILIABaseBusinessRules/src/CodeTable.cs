@@ -1,0 +1,113 @@
+// Module : CodeTableMaintenance 
+using System;
+using System.Data;
+using RENRILIA.Base.Common.Data;
+using RENRILIA.Base.DataAccess;
+using RENRILIA.Base.BusinessRules;
+using RENRILIA.Base.SystemFrameworks;
+
+
+namespace RENRILIA.Base.BusinessRules
+{
+    public class CodeTable
+    {
+        public CodeTable()
+        {
+        }
+
+        public string NextCTID()
+        {
+            int seq = new Seq().GetNextValue("ID");
+            return "CT" + seq.ToString("000000");
+        }
+        /// <summary>
+        /// 代码表的检索通过调用数据库访问逻辑层的代码表数据访问程序进行的,而检索数据项的前置名称不尽相同,
+        /// 在此对列名进行了统一
+        /// </summary>
+        /// <param name="tableName"></param>
+        /// <returns></returns>
+        public DataSet GetCodeTableByTableName(string tableName)
+        {
+            DataSet tmpCodeTableData;
+            using (CodeTables tmpCodeTables = new CodeTables())
+            {
+                tmpCodeTableData = tmpCodeTables.LoadCodeTableByTableName(tableName);
+            }
+            if (null == tmpCodeTableData)
+                tmpCodeTableData = new DataSet();
+            if (tmpCodeTableData.Tables.Count > 0)
+            {
+                string tmpStr;
+                foreach (DataColumn myCol in tmpCodeTableData.Tables[0].Columns)
+                {
+                    tmpStr = myCol.ColumnName;
+                    if (tmpStr.IndexOf("ID") > 0)
+                    {
+                        myCol.ColumnName = "ID";
+                    }
+                    else if (tmpStr.IndexOf("DefCN") > 0)
+                    {
+                        myCol.ColumnName = "DefCN";
+                    }
+                    else if (tmpStr.IndexOf("DefEN") > 0)
+                    {
+                        myCol.ColumnName = "DefEN";
+                    }
+                    else if (tmpStr.IndexOf("DefBIG") > 0)
+                    {
+                        myCol.ColumnName = "DefBIG";
+                    }
+                }
+                string tmpTableName = tableName;
+                String[] tmpss = tableName.Split(new Char[] { (char)0x2E });
+                if (tmpss.Length >= 3)
+                {
+                    tmpTableName = tmpss[2];
+                }
+                tmpCodeTableData.Tables[0].TableName = tmpTableName;
+            }
+            return tmpCodeTableData;
+        }
+        /// <summary>
+        /// 代码表的更新是通过调用数据库访问逻辑层的代码表数据访问程序更新的
+        /// </summary>
+        /// <param name="codeTableName"></param>
+        /// <param name="codeTableData"></param>
+        /// <returns></returns>
+        public bool Update(string codeTableName, CodeTableData codeTableData)
+        {
+            ApplicationAssert.CheckCondition((codeTableData != null), "codeTableData can't be null", ApplicationAssert.LineNumber);
+            foreach (DataRow row in codeTableData.Tables["CodeTable"].Rows)
+            {
+                if (DataRowState.Added == row.RowState)
+                {
+                    row["ID"] = NextCTID();
+                }
+            }
+            bool result;
+            using (CodeTables codeTables = new CodeTables())
+            {
+                result = codeTables.UpdateCodeTable(codeTableName, codeTableData);
+            }
+            return result;
+        }
+
+        public bool Update(string codeTableName, ref CodeTableData codeTableData)
+        {
+            ApplicationAssert.CheckCondition((codeTableData != null), "codeTableData can't be null", ApplicationAssert.LineNumber);
+            foreach (DataRow row in codeTableData.Tables["CodeTable"].Rows)
+            {
+                if (DataRowState.Added == row.RowState)
+                {
+                    row["ID"] = NextCTID();
+                }
+            }
+            bool result;
+            using (CodeTables codeTables = new CodeTables())
+            {
+                result = codeTables.UpdateCodeTable(codeTableName, codeTableData);
+            }
+            return result;
+        }
+    }
+}
