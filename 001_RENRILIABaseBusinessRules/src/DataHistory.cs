@@ -4,6 +4,7 @@ using System.Data;
 using RENRILIA.Base.DataAccess;
 using RENRILIA.Base.Common;
 using RENRILIA.Base.Common.Data;
+using DormeVan.Common.Data;
 using RENRILIA.Base.SystemFrameworks;
 
 namespace RENRILIA.Base.BusinessRules

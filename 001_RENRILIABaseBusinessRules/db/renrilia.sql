@@ -1,0 +1,25 @@
+-- Schema of the renrilia database: the tables that the business rules and the data access layer use.
+CREATE TABLE AuthorizedMachine (AuthorizedMachineID nvarchar(50) NOT NULL PRIMARY KEY, CPUProcessorId nvarchar(100), IsAuthorized bit, HostName nvarchar(100), LastAccessIP nvarchar(50), FirstLoginTime datetime, CompanyName nvarchar(200), ContactName nvarchar(100), Tel nvarchar(50), Msn nvarchar(100), Memo nvarchar(500));
+CREATE TABLE CodeTableMng (CodeTableMngID nvarchar(50) NOT NULL PRIMARY KEY, Memo nvarchar(500));
+CREATE TABLE CodeTableMngDetail (CodeTableMngDetailID nvarchar(50) NOT NULL PRIMARY KEY, CodeTableMngID nvarchar(50), Memo nvarchar(500));
+CREATE TABLE DataHistory (DataHistoryID nvarchar(50) NOT NULL PRIMARY KEY, Key1 nvarchar(100), Key2 nvarchar(100), Key3 nvarchar(100), ItemName nvarchar(100), OldValue nvarchar(max), NewValue nvarchar(max), UpdaterID nvarchar(50), UpdateTime datetime, Memo nvarchar(500));
+CREATE TABLE DataHistoryConfig (DataHistoryConfigID nvarchar(50) NOT NULL PRIMARY KEY, Key1 nvarchar(100), ItemName nvarchar(100), ItemDisplayName nvarchar(200), IsCode bit, CodeTableName nvarchar(200), IDColumnName nvarchar(100), ValueColumnName nvarchar(100), Memo nvarchar(500));
+CREATE TABLE IDConfig (IDConfigID nvarchar(50) NOT NULL PRIMARY KEY, IDName nvarchar(100), ConfigContent nvarchar(500), AdditionInfo1 nvarchar(max), Memo nvarchar(500));
+CREATE TABLE Introduce (IntroduceID nvarchar(50) NOT NULL PRIMARY KEY, Memo nvarchar(500));
+CREATE TABLE ListViewRowColorDef (ListViewRowColorDefID nvarchar(50) NOT NULL PRIMARY KEY, Memo nvarchar(500));
+CREATE TABLE Notice (NoticeID nvarchar(50) NOT NULL PRIMARY KEY, RecipientID nvarchar(50), NoticeTypeID nvarchar(50), NoticeStatusID nvarchar(50), Title nvarchar(200), Content nvarchar(max), Attribute1 nvarchar(200), Attribute2 nvarchar(200), Attribute3 nvarchar(200), Attribute4 nvarchar(200), SenderID nvarchar(50), SendTime datetime, Memo nvarchar(500));
+CREATE TABLE Operator (OperatorID nvarchar(50) NOT NULL PRIMARY KEY, PasswdHash nvarchar(100), PasswdSalt nvarchar(100), Memo nvarchar(500));
+CREATE TABLE OperatorRole (OperatorRoleID nvarchar(50) NOT NULL PRIMARY KEY, OperatorID nvarchar(50), RoleID nvarchar(50), Memo nvarchar(500));
+CREATE TABLE OperatorDefaultWindow (OperatorDefaultWindowID nvarchar(50) NOT NULL PRIMARY KEY, OperatorID nvarchar(50), Memo nvarchar(500));
+CREATE TABLE PreLoadTable (PreLoadTableID nvarchar(50) NOT NULL PRIMARY KEY, PreLoadTableName nvarchar(200), IsSTDCodeTable bit, SqlString nvarchar(max), IsUsed bit, Memo nvarchar(500));
+CREATE TABLE Role (RoleID nvarchar(50) NOT NULL PRIMARY KEY, RoleNameCN nvarchar(100), RoleNameEN nvarchar(100), RoleNameBIG nvarchar(100), RoleDesc nvarchar(500), Memo nvarchar(500));
+CREATE TABLE RoleDef (RoleDefID nvarchar(50) NOT NULL PRIMARY KEY, RoleID nvarchar(50), SecuObjID nvarchar(50), Memo nvarchar(500));
+CREATE TABLE SecuObj (SecuObjID nvarchar(50) NOT NULL PRIMARY KEY, Memo nvarchar(500));
+CREATE TABLE Seq (SeqID int IDENTITY(1,1) PRIMARY KEY, ObjectID nvarchar(100), ObjectParm1 nvarchar(100), ObjectParm2 nvarchar(100), ObjectParm3 nvarchar(100), CurrentValue int);
+CREATE TABLE Session (SessionID nvarchar(50) NOT NULL PRIMARY KEY, OperatorID nvarchar(50), LastAccessTime datetime, LogoutTime datetime, Memo nvarchar(500));
+CREATE TABLE SysParm (SysParmID nvarchar(50) NOT NULL PRIMARY KEY, SysParmValue nvarchar(500), Memo nvarchar(500));
+CREATE TABLE Template (TemplateID nvarchar(50) NOT NULL PRIMARY KEY, TemplateDesc nvarchar(500));
+CREATE TABLE TemplateScript (TemplateScriptID nvarchar(50) NOT NULL PRIMARY KEY, Memo nvarchar(500));
+CREATE TABLE TextTemplate (TextTemplateID nvarchar(50) NOT NULL PRIMARY KEY, Memo nvarchar(500));
+CREATE TABLE UploadFile (UploadFileID nvarchar(50) NOT NULL PRIMARY KEY, Memo nvarchar(500));
+CREATE TABLE GB2BIG (GB nchar(1), BIG nchar(1));
