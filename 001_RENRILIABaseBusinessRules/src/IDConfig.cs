@@ -44,7 +44,7 @@ namespace RENRILIA.Base.BusinessRules
                     }
                 }
                 sumSeg = sum;
-                int beginIdx = templeteStr.IndexOf("/", sumSeg) + 1; // include "/"
+                int beginIdx = templeteStr.IndexOf("/", templeteStr.IndexOf("^YEAR")) + 1; // include "/"
                 int endIdx = templeteStr.IndexOf("^", beginIdx);
                 string tempLen = templeteStr.Substring(beginIdx, endIdx - beginIdx);
                 int len = Convert.ToInt32(tempLen);
