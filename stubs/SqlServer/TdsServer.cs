@@ -54,7 +54,7 @@ namespace SqlServerStandIn
     {
         private const int PacketBatch = 1, PacketRpc = 3, PacketReply = 4, PacketTransaction = 14, PacketLogin = 16, PacketPrelogin = 18;
         private const int Done = 0xFD, DoneProc = 0xFE, DoneInProc = 0xFF;
-        private const int DoneMore = 0x01, DoneError = 0x02;
+        private const int DoneError = 0x02;
 
         private readonly TcpClient client;
         private readonly NetworkStream stream;
@@ -79,17 +79,26 @@ namespace SqlServerStandIn
                 byte[] message;
                 while ((message = ReadMessage(out type, out status)) != null)
                 {
-                    if ((status & 0x18) != 0)
+                    if ((status & 0x08) != 0)
                         engine.Reset();
                     TdsWriter w = new TdsWriter();
-                    switch (type)
+                    try
                     {
-                        case PacketPrelogin: Prelogin(w); break;
-                        case PacketLogin: Login(message, w); break;
-                        case PacketBatch: Batch(message, w); break;
-                        case PacketRpc: Rpc(message, w); break;
-                        case PacketTransaction: Transaction(message, w); break;
-                        default: w.Message(50000, 16, "Request type " + type + " is not served."); w.Done(Done, DoneError, 0, 0); break;
+                        switch (type)
+                        {
+                            case PacketPrelogin: Prelogin(w); break;
+                            case PacketLogin: Login(message, w); break;
+                            case PacketBatch: Batch(message, w); break;
+                            case PacketRpc: Rpc(message, w); break;
+                            case PacketTransaction: Transaction(message, w); break;
+                            default: throw new NotSupportedException("Request type " + type + " is not served.");
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        w = new TdsWriter();
+                        w.Message(50000, 16, e.Message);
+                        w.Done(Done, DoneError, 0, 0);
                     }
                     Send(w.ToArray());
                     if (newPacketSize > 0)
@@ -249,33 +258,25 @@ namespace SqlServerStandIn
             TdsReader r = Body(message);
             int request = r.UShort();
             byte[] current = BitConverter.GetBytes(transactionID);
-            try
+            switch (request)
             {
-                switch (request)
-                {
-                    case 5:
-                        engine.Execute("BEGIN");
-                        transactionID++;
-                        w.EnvChange(8, BitConverter.GetBytes(transactionID), new byte[0]);
-                        break;
-                    case 7:
-                        engine.Execute("COMMIT");
-                        w.EnvChange(9, new byte[0], current);
-                        break;
-                    case 8:
-                        engine.Execute("ROLLBACK");
-                        w.EnvChange(10, new byte[0], current);
-                        break;
-                    default:
-                        throw new NotSupportedException("Transaction request " + request + " is not served.");
-                }
-                w.Done(Done, 0, 0, 0);
+                case 5:
+                    engine.Execute("BEGIN");
+                    transactionID++;
+                    w.EnvChange(8, BitConverter.GetBytes(transactionID), new byte[0]);
+                    break;
+                case 7:
+                    engine.Execute("COMMIT");
+                    w.EnvChange(9, new byte[0], current);
+                    break;
+                case 8:
+                    engine.Execute("ROLLBACK");
+                    w.EnvChange(10, new byte[0], current);
+                    break;
+                default:
+                    throw new NotSupportedException("Transaction request " + request + " is not served.");
             }
-            catch (Exception e)
-            {
-                w.Message(50000, 16, e.Message);
-                w.Done(Done, DoneError, 0, 0);
-            }
+            w.Done(Done, 0, 0, 0);
         }
     }
 
