@@ -197,10 +197,12 @@ namespace SqlServerStandIn
             for (int i = 0; i < n; i++)
             {
                 kinds[i] = declared[i] != null ? KindOf(declared[i]) : KindOf(rows, i);
+                if (kinds[i] != ColumnKind.Decimal)
+                    continue;
                 foreach (object[] row in rows)
                 {
-                    if (kinds[i] == ColumnKind.Decimal && row[i] != DBNull.Value)
-                        scales[i] = Math.Max(scales[i], (decimal.GetBits(Convert.ToDecimal(row[i], Invariant))[3] >> 16) & 0xFF);
+                    if (row[i] != DBNull.Value)
+                        scales[i] = Math.Max(scales[i], Convert.ToDecimal(row[i], Invariant).Scale);
                 }
             }
             w.ColumnMetadata(names, kinds, scales);
