@@ -17,6 +17,11 @@ namespace Example
     {
         public static void Main(string[] args)
         {
+            if (args.Length < 2)
+            {
+                Console.WriteLine("Usage: dotnet run --project examples -- OPERATOR_ID PASSWORD");
+                return;
+            }
             string operatorID = args[0], password = args[1];
             Operator op = new Operator();
 
