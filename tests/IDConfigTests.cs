@@ -80,6 +80,7 @@ namespace Enterprise.Tests
         public void NextIDInATransactionIsUndoneByItsRollback()
         {
             SaveTemplate("TXID", "TX^SEQ/(BRANCHID)/2^", null);
+            SaveTemplate("TXSEQ", "TS^SEQ/()/2^", null);
             IDConfig config = new IDConfig();
             using (SqlConnection conn = new SqlConnection(GConfiguration.ConnectionString))
             {
@@ -88,10 +89,12 @@ namespace Enterprise.Tests
                 {
                     Assert.Equal("TX01", config.NextID("TXID", "", "A", tx, conn));
                     Assert.Equal("TX02", config.NextID("TXID", "", "A", 0, tx, conn));
+                    Assert.Equal("TS01", config.NextID("TXSEQ", "", "", tx, conn));
                     tx.Rollback();
                 }
             }
             Assert.Equal("TX01", config.NextID("TXID", "", "A"));
+            Assert.Equal("TS01", config.NewID("TXSEQ", "", ""));
         }
 
         [Fact]

@@ -668,7 +668,7 @@ namespace RENRILIA.Base.BusinessRules
                             {
                                 // no condition
                                 Seq s = new Seq();
-                                num = s.GetNextValue(IDName);
+                                num = s.GetNextValue(IDName, tx, conn);
                             }
                             else if (conditionFields.Length == 1)
                             {
@@ -836,7 +836,7 @@ namespace RENRILIA.Base.BusinessRules
                             {
                                 // no condition
                                 Seq s = new Seq();
-                                num = s.GetNextValue(IDName);
+                                num = s.GetNextValue(IDName, tx, conn);
                             }
                             else if (conditionFields.Length == 1)
                             {
@@ -1721,7 +1721,7 @@ namespace RENRILIA.Base.BusinessRules
                                 {
                                     // no condition
                                     Seq s = new Seq();
-                                    num = s.GetNextValue(IDName);
+                                    num = s.GetNextValue(IDName, tx, conn);
                                 }
                                 else if (conditionFields.Length == 1)
                                 {
@@ -1888,7 +1888,7 @@ namespace RENRILIA.Base.BusinessRules
                                 {
                                     // no condition
                                     Seq s = new Seq();
-                                    num = s.GetNextValue(IDName);
+                                    num = s.GetNextValue(IDName, tx, conn);
                                 }
                                 else if (conditionFields.Length == 1)
                                 {
@@ -2064,7 +2064,7 @@ namespace RENRILIA.Base.BusinessRules
                             {
                                 // no condition
                                 Seq s = new Seq();
-                                num = s.GetNextValue(IDName);
+                                num = s.GetNextValue(IDName, tx, conn);
                             }
                             else if (conditionFields.Length == 1)
                             {
