@@ -112,7 +112,9 @@ namespace Enterprise.Tests
             SysParmData parm = new SysParmData();
             TestData.AddRow(parm, "SysParm", "SysParmID", "IsPODJobNo", "SysParmValue", "1");
             Assert.True(new SysParm().Update(parm));
-            Assert.Equal("J1B", config.NewID("POD", new Hashtable { { "JobID", "J1" }, { "PODCode", "POD-XMN" } }));
+            Hashtable podItems = new Hashtable { { "JobID", "J1" }, { "PODCode", "POD-XMN" } };
+            Assert.Equal("J1B", config.NewID("POD", podItems));
+            Assert.Equal("J1B", config.NextID("POD", podItems));
         }
     }
 }

@@ -1302,6 +1302,8 @@ namespace RENRILIA.Base.BusinessRules
 
                 additionInfo1 = additionInfo1.Replace("^JobID^", QuoteSql(jobID));
                 additionInfo1 = additionInfo1.Replace("^BranchID^", QuoteSql(branchID));
+                if (new SysParm().GetSysParmValueBySysParmID("IsPODJobNo") == "1")
+                    additionInfo1 = additionInfo1.Replace("^PODCode^", QuoteSql(GHelper.GetDBString(htItems["PODCode"])));
                 ArrayList arrList = GetTemplateParts(configContent);
                 foreach (String tempStr in arrList)
                 {
@@ -1475,6 +1477,8 @@ namespace RENRILIA.Base.BusinessRules
 
                 additionInfo1 = additionInfo1.Replace("^JobID^", QuoteSql(jobID));
                 additionInfo1 = additionInfo1.Replace("^BranchID^", QuoteSql(branchID));
+                if (new SysParm().GetSysParmValueBySysParmID("IsPODJobNo") == "1")
+                    additionInfo1 = additionInfo1.Replace("^PODCode^", QuoteSql(GHelper.GetDBString(htItems["PODCode"])));
                 ArrayList arrList = GetTemplateParts(configContent);
                 foreach (String tempStr in arrList)
                 {
@@ -2000,6 +2004,8 @@ namespace RENRILIA.Base.BusinessRules
 
                 additionInfo1 = additionInfo1.Replace("^JobID^", QuoteSql(jobID));
                 additionInfo1 = additionInfo1.Replace("^BranchID^", QuoteSql(branchID));
+                if (new SysParm().GetSysParmValueBySysParmID("IsPODJobNo") == "1")
+                    additionInfo1 = additionInfo1.Replace("^PODCode^", QuoteSql(GHelper.GetDBString(htItems["PODCode"])));
                 ArrayList arrList = GetTemplateParts(configContent);
                 foreach (String tempStr in arrList)
                 {
