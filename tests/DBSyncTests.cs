@@ -57,13 +57,16 @@ namespace Enterprise.Tests
             sync.ExecSqlCommand("CREATE PROCEDURE sp_TextTemplates @Condition nvarchar(100) AS SELECT * FROM TextTemplate WHERE TextTemplateID LIKE @Condition ORDER BY TextTemplateID");
             sync.ExecSqlCommand("CREATE PROCEDURE sp_TextTemplateList @Condition nvarchar(100), @Mode nvarchar(10) AS SELECT TextTemplateID AS ID, @Mode AS Mode FROM TextTemplate WHERE Memo=@Condition");
             sync.ExecSqlCommand("CREATE PROCEDURE sp_TouchTextTemplates AS UPDATE TextTemplate SET Memo='touched' WHERE TextTemplateID LIKE 'TT-sp-%'");
-            sync.ExecSqlCommand("CREATE PROCEDURE sp_Stat @Condition1 nvarchar(100), @Condition2 nvarchar(100), @ColumnCondition nvarchar(100), @Mode nvarchar(10) AS SELECT @Condition1 || @Condition2 || @ColumnCondition || @Mode AS Joined");
+            sync.ExecSqlCommand("CREATE TABLE Shipment (ShipmentID nvarchar(10), Port nvarchar(50), Weight decimal(10,2)); INSERT INTO Shipment VALUES ('SH1', 'Shanghai', 13.5); INSERT INTO Shipment VALUES ('SH2', 'Rotterdam', 20.00)");
+            sync.ExecSqlCommand("CREATE PROCEDURE sp_Stat @Condition1 nvarchar(100), @Condition2 nvarchar(100), @ColumnCondition nvarchar(100), @Mode nvarchar(10) AS SELECT Port, SUM(Weight) AS W, @Condition1 || @Condition2 || @ColumnCondition || @Mode AS Joined FROM Shipment GROUP BY Port ORDER BY Port");
 
             Assert.Equal(2, sync.GetDataSetBySPCondition("TT-sp-%", "sp_TextTemplates").Tables[0].Rows.Count);
             DataRow item = sync.GetListViewBySPCondition("b", "list", "dbo.sp_TextTemplateList").Tables[0].Rows[0];
             Assert.Equal(new object[] { "TT-sp-2", "list" }, new[] { item["ID"], item["Mode"] });
             Assert.Equal(2, sync.ExecSqlProcCommand("sp_TouchTextTemplates"));
-            Assert.Equal("abcd", new Stat().GetStatReport("d", "sp_Stat", "a", "b", "c").Tables[0].Rows[0]["Joined"]);
+            DataTable stat = new Stat().GetStatReport("d", "sp_Stat", "a", "b", "c").Tables[0];
+            Assert.Equal("abcd", stat.Rows[0]["Joined"]);
+            Assert.Equal(new object[] { 20.0, 13.5 }, new[] { stat.Rows[0]["W"], stat.Rows[1]["W"] });
         }
 
         [Fact]

@@ -260,9 +260,19 @@ namespace SqlServerStandIn
                 if (kind == null || kind == ColumnKind.Int && next == ColumnKind.BigInt)
                     kind = next;
                 else if (kind != next && !(kind == ColumnKind.BigInt && next == ColumnKind.Int))
-                    return ColumnKind.NVarChar;
+                {
+                    // integers mixed with reals (SQLite keeps 20.00 of a decimal column as 20) are floating-point
+                    if (!IsNumber(kind.Value) || !IsNumber(next))
+                        return ColumnKind.NVarChar;
+                    kind = ColumnKind.Float;
+                }
             }
             return kind ?? ColumnKind.NVarChar;
+        }
+
+        private static bool IsNumber(ColumnKind kind)
+        {
+            return kind == ColumnKind.Int || kind == ColumnKind.BigInt || kind == ColumnKind.Float;
         }
 
         private static bool IsDate(object value)
