@@ -73,9 +73,10 @@ namespace Enterprise.Tests
         public void ConvertsBetweenSimplifiedAndTraditionalCharacters()
         {
             DBSync sync = new DBSync();
-            sync.ExecSqlCommand("INSERT INTO GB2BIG (GB, BIG) VALUES (N'国', N'國'); INSERT INTO GB2BIG (GB, BIG) VALUES (N'门', N'門')");
-            Assert.Equal("國門 1", sync.GB2BIG("国门 1", 1));
-            Assert.Equal("国门 1", sync.GB2BIG("國門 1", 0));
+            Assert.Equal("中華人民共和國 1", sync.GB2BIG("中华人民共和国 1", 1));
+            Assert.Equal("中华人民共和国 1", sync.GB2BIG("中華人民共和國 1", 0));
+            Assert.Equal("頭發", sync.GB2BIG("头发", 1));
+            Assert.Equal("头发", sync.GB2BIG("頭髮", 0));
         }
     }
 }

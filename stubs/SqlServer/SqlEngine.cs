@@ -393,7 +393,7 @@ namespace SqlServerStandIn
 
         /// <summary>
         /// f_GB2BIG(text, toBig): with toBig = 1 each character found in column GB of table GB2BIG becomes its BIG,
-        /// otherwise each BIG becomes its GB.
+        /// otherwise each BIG becomes its GB; where a character has several rows, the first inserted counts.
         /// </summary>
         private string GB2BIG(object text, long toBig)
         {
@@ -408,7 +408,7 @@ namespace SqlServerStandIn
                     while (reader.Read())
                     {
                         if (!reader.IsDBNull(0) && !reader.IsDBNull(1) && reader.GetString(0).Length > 0 && reader.GetString(1).Length > 0)
-                            map[reader.GetString(0)[0]] = reader.GetString(1)[0];
+                            map.TryAdd(reader.GetString(0)[0], reader.GetString(1)[0]);
                     }
                 }
             }
