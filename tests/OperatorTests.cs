@@ -1,5 +1,7 @@
 using System;
+using System.Configuration;
 using System.Data;
+using System.Reflection;
 
 using RENRILIA.Base.BusinessRules;
 using RENRILIA.Base.Common;
@@ -84,6 +86,42 @@ namespace Enterprise.Tests
             Assert.Contains("operatorData can't be null", Assert.Throws<ApplicationException>(() => new Operator().Update((DataSet)null)).Message);
             Assert.Contains("roleData can't be null", Assert.Throws<ApplicationException>(() => new Role().Update(ref role, ref roleDef)).Message);
             Assert.Contains("noticeData can't be null", Assert.Throws<ApplicationException>(() => new Notice().Update(null)).Message);
+        }
+    }
+
+    [CollectionDefinition("Unreachable database", DisableParallelization = true)]
+    public class UnreachableDatabaseCollection
+    {
+    }
+
+    /// <summary>
+    /// Points the application's ConnectionString at a closed port while it runs, alone.
+    /// </summary>
+    [Collection("Unreachable database")]
+    public class UnreachableDatabaseTests
+    {
+        [Fact]
+        public void TransactionalUpdatesReturnFalseWhenTheConnectionCannotOpen()
+        {
+            ConnectionStringSettings setting = ConfigurationManager.ConnectionStrings["ConnectionString"];
+            FieldInfo readOnly = typeof(ConfigurationElement).GetField("_readOnly", BindingFlags.NonPublic | BindingFlags.Instance);
+            string saved = setting.ConnectionString;
+            readOnly.SetValue(setting, false);
+            setting.ConnectionString = "Data Source=127.0.0.1,1;Connect Timeout=1;Encrypt=false";
+            try
+            {
+                OperatorData op = new OperatorData();
+                TestData.AddRow(op, "Operator", "OperatorID", "op-erin");
+                RoleData role = new RoleData();
+                RoleDefData roleDef = new RoleDefData();
+                Assert.False(new Operator().Update(op, new OperatorRoleData(), new OperatorDefaultWindowData()));
+                Assert.False(new Role().Update(ref role, ref roleDef));
+            }
+            finally
+            {
+                setting.ConnectionString = saved;
+                readOnly.SetValue(setting, true);
+            }
         }
     }
 }

@@ -297,14 +297,14 @@ namespace RENRILIA.Base.BusinessRules
 						catch
 						{
 							//回滚事务
-							tx.Rollback();
+							if(tx!=null) tx.Rollback();
 
 							return false;
 						}
 						finally
 						{
 							//释放事务类
-							tx.Dispose();
+							if(tx!=null) tx.Dispose();
 				
 							//关闭数据连接
 							conn.Close();
