@@ -169,7 +169,7 @@ namespace RENRILIA.Base.BusinessRules
                 condition3 += " and ";
             }
             condition3 += condition2;
-            condition3 = " WHERE " + condition3 + " ORDER BY UpdateTime DESC";
+            condition3 = (condition3 == "" ? "" : " WHERE " + condition3) + " ORDER BY UpdateTime DESC";
             DataSet ds3 = new DataHistoryConfig().GetDataHistoryConfigByCondition("WHERE key1='" + EscapeSqlValue(key1) + "'");
             DataSet ds = this.GetDataHistoryByCondition(condition3);
             string tempItemName;

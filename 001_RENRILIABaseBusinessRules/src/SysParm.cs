@@ -118,7 +118,7 @@ namespace RENRILIA.Base.BusinessRules
             
             using (RENRILIA.Base.DataAccess.SysParms o = new RENRILIA.Base.DataAccess.SysParms())
             {
-                object obj = new RENRILIA.Base.DataAccess.SysParms().GetSysDateTime();
+                object obj = o.GetSysDateTime();
                 if (obj == System.DBNull.Value) rt = System.DateTime.Now;
                 else rt = Convert.ToDateTime(obj);
             }
