@@ -28,45 +28,45 @@ namespace RENRILIA.Base.BusinessRules
         /// <returns></returns>
         public DataSet GetCodeTableByTableName(string tableName)
         {
-            DataSet tmpCodeTableData;
-            using (CodeTables tmpCodeTables = new CodeTables())
+            DataSet codeTableData;
+            using (CodeTables codeTables = new CodeTables())
             {
-                tmpCodeTableData = tmpCodeTables.LoadCodeTableByTableName(tableName);
+                codeTableData = codeTables.LoadCodeTableByTableName(tableName);
             }
-            if (null == tmpCodeTableData)
-                tmpCodeTableData = new DataSet();
-            if (tmpCodeTableData.Tables.Count > 0)
+            if (null == codeTableData)
+                codeTableData = new DataSet();
+            if (codeTableData.Tables.Count > 0)
             {
-                string tmpStr;
-                foreach (DataColumn myCol in tmpCodeTableData.Tables[0].Columns)
+                string columnName;
+                foreach (DataColumn myCol in codeTableData.Tables[0].Columns)
                 {
-                    tmpStr = myCol.ColumnName;
-                    if (tmpStr.IndexOf("ID") > 0)
+                    columnName = myCol.ColumnName;
+                    if (columnName.IndexOf("ID") > 0)
                     {
                         myCol.ColumnName = "ID";
                     }
-                    else if (tmpStr.IndexOf("DefCN") > 0)
+                    else if (columnName.IndexOf("DefCN") > 0)
                     {
                         myCol.ColumnName = "DefCN";
                     }
-                    else if (tmpStr.IndexOf("DefEN") > 0)
+                    else if (columnName.IndexOf("DefEN") > 0)
                     {
                         myCol.ColumnName = "DefEN";
                     }
-                    else if (tmpStr.IndexOf("DefBIG") > 0)
+                    else if (columnName.IndexOf("DefBIG") > 0)
                     {
                         myCol.ColumnName = "DefBIG";
                     }
                 }
-                string tmpTableName = tableName;
-                String[] tmpss = tableName.Split(new Char[] { (char)0x2E });
-                if (tmpss.Length >= 3)
+                string shortTableName = tableName;
+                String[] nameParts = tableName.Split(new Char[] { (char)0x2E });
+                if (nameParts.Length >= 3)
                 {
-                    tmpTableName = tmpss[2];
+                    shortTableName = nameParts[2];
                 }
-                tmpCodeTableData.Tables[0].TableName = tmpTableName;
+                codeTableData.Tables[0].TableName = shortTableName;
             }
-            return tmpCodeTableData;
+            return codeTableData;
         }
         /// <summary>
         /// 代码表的更新是通过调用数据库访问逻辑层的代码表数据访问程序更新的

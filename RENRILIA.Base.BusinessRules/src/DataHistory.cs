@@ -154,33 +154,33 @@ namespace RENRILIA.Base.BusinessRules
         /// <returns>DataHistory  DataHistoryConfig</returns>
         public DataSet GetDataHistoryView(string key1, string key2, string key3)
         {
-            string condition = GHelper.GetDBString(key1) == "" ? "" : "(key1='" + EscapeSqlValue(key1) + "')";
-            string condition1 = GHelper.GetDBString(key2) == "" ? "" : "(key2='" + EscapeSqlValue(key2) + "')";
-            string condition2 = GHelper.GetDBString(key3) == "" ? "" : "(key3='" + EscapeSqlValue(key3) + "')";
+            string key1Condition = GHelper.GetDBString(key1) == "" ? "" : "(key1='" + EscapeSqlValue(key1) + "')";
+            string key2Condition = GHelper.GetDBString(key2) == "" ? "" : "(key2='" + EscapeSqlValue(key2) + "')";
+            string key3Condition = GHelper.GetDBString(key3) == "" ? "" : "(key3='" + EscapeSqlValue(key3) + "')";
             
-            string condition3 = condition;
-            if (condition3 != "" && condition1 != "")
+            string whereClause = key1Condition;
+            if (whereClause != "" && key2Condition != "")
             {
-                condition3 += " and ";
+                whereClause += " and ";
             }
-            condition3 += condition1;
-            if (condition3 != "" && condition2 != "")
+            whereClause += key2Condition;
+            if (whereClause != "" && key3Condition != "")
             {
-                condition3 += " and ";
+                whereClause += " and ";
             }
-            condition3 += condition2;
-            condition3 = (condition3 == "" ? "" : " WHERE " + condition3) + " ORDER BY UpdateTime DESC";
-            DataSet ds3 = new DataHistoryConfig().GetDataHistoryConfigByCondition("WHERE key1='" + EscapeSqlValue(key1) + "'");
-            DataSet ds = this.GetDataHistoryByCondition(condition3);
+            whereClause += key3Condition;
+            whereClause = (whereClause == "" ? "" : " WHERE " + whereClause) + " ORDER BY UpdateTime DESC";
+            DataSet dsConfig = new DataHistoryConfig().GetDataHistoryConfigByCondition("WHERE key1='" + EscapeSqlValue(key1) + "'");
+            DataSet ds = this.GetDataHistoryByCondition(whereClause);
             string tempItemName;
             DataRow[] rows;
-            string tablename, IDColumn, valueColumn, tempID, tempValue;
+            string tablename, IDColumn, valueColumn, newValueID, oldValueID;
             string sqlString;
-            DataSet hisDataSet2;
+            DataSet dsCodeValue;
             foreach (DataRow dr in ds.Tables["DataHistory"].Rows)
             {
                 tempItemName = GHelper.GetDBString(dr["ItemName"]);
-                rows = ds3.Tables["DataHistoryConfig"].Select("ItemName='" + tempItemName + "'");
+                rows = dsConfig.Tables["DataHistoryConfig"].Select("ItemName='" + tempItemName + "'");
                 if (rows.Length > 0)
                 {
                     dr["ItemName"] = rows[0]["ItemDisplayName"];
@@ -189,19 +189,19 @@ namespace RENRILIA.Base.BusinessRules
                         tablename = GHelper.GetDBString(rows[0]["CodeTableName"]);
                         IDColumn = GHelper.GetDBString(rows[0]["IDColumnName"]);
                         valueColumn = GHelper.GetDBString(rows[0]["ValueColumnName"]);
-                        tempID = GHelper.GetDBString(dr["NewValue"]);
-                        tempValue = GHelper.GetDBString(dr["OldValue"]);
-                        sqlString = string.Format("select {0} from {1} where {2}='{3}'", valueColumn, tablename, IDColumn, EscapeSqlValue(tempID));
-                        hisDataSet2 = new DBSync().GetDataSetBySQLCmd(sqlString);
-                        if (hisDataSet2.Tables[0].Rows.Count > 0)
+                        newValueID = GHelper.GetDBString(dr["NewValue"]);
+                        oldValueID = GHelper.GetDBString(dr["OldValue"]);
+                        sqlString = string.Format("select {0} from {1} where {2}='{3}'", valueColumn, tablename, IDColumn, EscapeSqlValue(newValueID));
+                        dsCodeValue = new DBSync().GetDataSetBySQLCmd(sqlString);
+                        if (dsCodeValue.Tables[0].Rows.Count > 0)
                         {
-                            dr["NewValue"] = hisDataSet2.Tables[0].Rows[0][0];
+                            dr["NewValue"] = dsCodeValue.Tables[0].Rows[0][0];
                         }
-                        sqlString = string.Format("select {0} from {1} where {2}='{3}'", valueColumn, tablename, IDColumn, EscapeSqlValue(tempValue));
-                        hisDataSet2 = new DBSync().GetDataSetBySQLCmd(sqlString);
-                        if (hisDataSet2.Tables[0].Rows.Count > 0)
+                        sqlString = string.Format("select {0} from {1} where {2}='{3}'", valueColumn, tablename, IDColumn, EscapeSqlValue(oldValueID));
+                        dsCodeValue = new DBSync().GetDataSetBySQLCmd(sqlString);
+                        if (dsCodeValue.Tables[0].Rows.Count > 0)
                         {
-                            dr["OldValue"] = hisDataSet2.Tables[0].Rows[0][0];
+                            dr["OldValue"] = dsCodeValue.Tables[0].Rows[0][0];
                         }
                     }
                 }

@@ -25,28 +25,28 @@ namespace RENRILIA.Base.BusinessRules
             DataSet ds = this.GetIDConfigByCondition(" WHERE IDName='JobID'");
             if (ds != null && ds.Tables["IDConfig"].Rows.Count > 0)
             {
-                string templeteStr = GHelper.GetDBString(ds.Tables["IDConfig"].Rows[0]["ConfigContent"]);
-                int sumSeg = templeteStr.IndexOf("^YEAR");
-                string tempStr = templeteStr.Substring(0, sumSeg);
-                string[] temArray = tempStr.Split('^');
+                string templateStr = GHelper.GetDBString(ds.Tables["IDConfig"].Rows[0]["ConfigContent"]);
+                int sumSeg = templateStr.IndexOf("^YEAR");
+                string tempStr = templateStr.Substring(0, sumSeg);
+                string[] parts = tempStr.Split('^');
                 int sum = 0;
-                foreach (string part in temArray)
+                foreach (string part in parts)
                 {
-                    int idx3 = part.IndexOf("/");
-                    if (idx3 < 0)
+                    int slashIdx = part.IndexOf("/");
+                    if (slashIdx < 0)
                     {
                         sum += part.Length;
                     }
                     else
                     {
-                        string ld = part.Substring(idx3 + 1);
-                        sum = sum + Convert.ToInt32(ld);
+                        string partLen = part.Substring(slashIdx + 1);
+                        sum = sum + Convert.ToInt32(partLen);
                     }
                 }
                 sumSeg = sum;
-                int beginIdx = templeteStr.IndexOf("/", templeteStr.IndexOf("^YEAR")) + 1; // include "/"
-                int endIdx = templeteStr.IndexOf("^", beginIdx);
-                string tempLen = templeteStr.Substring(beginIdx, endIdx - beginIdx);
+                int beginIdx = templateStr.IndexOf("/", templateStr.IndexOf("^YEAR")) + 1; // include "/"
+                int endIdx = templateStr.IndexOf("^", beginIdx);
+                string tempLen = templateStr.Substring(beginIdx, endIdx - beginIdx);
                 int len = Convert.ToInt32(tempLen);
                 string year = jobID.Substring(sumSeg, len);
                 return "20" + year;
@@ -142,10 +142,10 @@ namespace RENRILIA.Base.BusinessRules
                         case "JOBIDSEQ":
                             if(additionInfo1 != "")
                             {
-                            DataSet dsXYZ = new DBSync().GetDataSetBySQLCmd(additionInfo1);
-                            int numCount = dsXYZ.Tables[0].Rows.Count;
-                            string[] XYZ = new string[]{"A","B","C","D", "E","F","G","H","I", "J","K","L","M","N","O","P","Q","R","S","T","U","V","W","X","Y","Z"};
-                            configContent = configContent.Replace(tempStr, jobID + XYZ[numCount]);
+                            DataSet dsAdditionInfo1 = new DBSync().GetDataSetBySQLCmd(additionInfo1);
+                            int numCount = dsAdditionInfo1.Tables[0].Rows.Count;
+                            string[] letters = new string[]{"A","B","C","D", "E","F","G","H","I", "J","K","L","M","N","O","P","Q","R","S","T","U","V","W","X","Y","Z"};
+                            configContent = configContent.Replace(tempStr, jobID + letters[numCount]);
                             }
                             break;
                         case "SEQ":
@@ -315,10 +315,10 @@ namespace RENRILIA.Base.BusinessRules
                         case "JOBIDSEQ":
                             if (additionInfo1 != "")
                             {
-                                DataSet dsXYZ = new DBSync().GetDataSetBySQLCmd(additionInfo1);
-                                int numCount = dsXYZ.Tables[0].Rows.Count;
-                                string[] XYZ = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                                configContent = configContent.Replace(tempStr, jobID + XYZ[numCount]);
+                                DataSet dsAdditionInfo1 = new DBSync().GetDataSetBySQLCmd(additionInfo1);
+                                int numCount = dsAdditionInfo1.Tables[0].Rows.Count;
+                                string[] letters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                                configContent = configContent.Replace(tempStr, jobID + letters[numCount]);
                             }
                             break;
                         case "SEQ":
@@ -484,10 +484,10 @@ namespace RENRILIA.Base.BusinessRules
                         case "JOBIDSEQ":
                             if (additionInfo1 != "")
                             {
-                                DataSet dsXYZ = new DBSync().GetDataSetBySQLCmd(additionInfo1);
-                                int numCount = dsXYZ.Tables[0].Rows.Count+curCount;
-                                string[] XYZ = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                                configContent = configContent.Replace(tempStr, jobID + XYZ[numCount]);
+                                DataSet dsAdditionInfo1 = new DBSync().GetDataSetBySQLCmd(additionInfo1);
+                                int numCount = dsAdditionInfo1.Tables[0].Rows.Count+curCount;
+                                string[] letters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                                configContent = configContent.Replace(tempStr, jobID + letters[numCount]);
                             }
                             break;
                         case "SEQ":
@@ -652,10 +652,10 @@ namespace RENRILIA.Base.BusinessRules
                         case "JOBIDSEQ":
                             if (additionInfo1 != "")
                             {
-                                DataSet dsXYZ = new DBSync().GetDataSetBySQLCmd(additionInfo1);
-                                int numCount = dsXYZ.Tables[0].Rows.Count;
-                                string[] XYZ = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                                configContent = configContent.Replace(tempStr, jobID + XYZ[numCount]);
+                                DataSet dsAdditionInfo1 = new DBSync().GetDataSetBySQLCmd(additionInfo1);
+                                int numCount = dsAdditionInfo1.Tables[0].Rows.Count;
+                                string[] letters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                                configContent = configContent.Replace(tempStr, jobID + letters[numCount]);
                             }
                             break;
                         case "SEQ":
@@ -820,10 +820,10 @@ namespace RENRILIA.Base.BusinessRules
                         case "JOBIDSEQ":
                             if (additionInfo1 != "")
                             {
-                                DataSet dsXYZ = new DBSync().GetDataSetBySQLCmd(additionInfo1);
-                                int numCount = dsXYZ.Tables[0].Rows.Count+curCount;
-                                string[] XYZ = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                                configContent = configContent.Replace(tempStr, jobID + XYZ[numCount]);
+                                DataSet dsAdditionInfo1 = new DBSync().GetDataSetBySQLCmd(additionInfo1);
+                                int numCount = dsAdditionInfo1.Tables[0].Rows.Count+curCount;
+                                string[] letters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                                configContent = configContent.Replace(tempStr, jobID + letters[numCount]);
                             }
                             break;
                         case "SEQ":
@@ -937,22 +937,22 @@ namespace RENRILIA.Base.BusinessRules
             DataSet ds = this.GetIDConfigByCondition(" WHERE IDName='" + QuoteSql(IDName) + "'");
             if (ds != null && ds.Tables["IDConfig"].Rows.Count > 0)
             {
-                string IsPODNoJobID = new SysParm().GetSysParmValueBySysParmID("IsPODJobNo");
+                string isPODJobNo = new SysParm().GetSysParmValueBySysParmID("IsPODJobNo");
 
                 #region //acquire next num of jobno with splitting jobno
-                if(IsPODNoJobID=="1")
+                if(isPODJobNo=="1")
                 {
                     string configContent = GHelper.GetDBString(ds.Tables["IDConfig"].Rows[0]["ConfigContent"]);
                     string additionInfo1 = GHelper.GetDBString(ds.Tables["IDConfig"].Rows[0]["AdditionInfo1"]);
                     string jobID= GHelper.GetDBString(htItems["JobID"]);
                     string branchID= GHelper.GetDBString(htItems["BranchID"]);
-                    string PartyBranchID =GHelper.GetDBString(htItems["PODCode"]);
+                    string podCode =GHelper.GetDBString(htItems["PODCode"]);
                     DateTime IDDate = new SysParm().GetSysTime();
                     if(htItems.ContainsKey("IDDate")) IDDate=GHelper.GetDBDateTime(htItems["IDDate"]);
 
                     additionInfo1 = additionInfo1.Replace("^JobID^", QuoteSql(jobID));
                     additionInfo1 = additionInfo1.Replace("^BranchID^", QuoteSql(branchID));
-                    additionInfo1 = additionInfo1.Replace("^PODCode^", QuoteSql(PartyBranchID));
+                    additionInfo1 = additionInfo1.Replace("^PODCode^", QuoteSql(podCode));
 
                     ArrayList arrList = GetTemplateParts(configContent);
                     foreach (String tempStr in arrList)
@@ -1003,10 +1003,10 @@ namespace RENRILIA.Base.BusinessRules
                             case "JOBIDSEQ":
                                 if (additionInfo1 != "")
                                 {
-                                    DataSet dsXYZ = new DBSync().GetDataSetBySQLCmd(additionInfo1);
-                                    int numCount = dsXYZ.Tables[0].Rows.Count;
-                                    string[] XYZ = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                                    configContent = configContent.Replace(tempStr, jobID + XYZ[numCount]);
+                                    DataSet dsAdditionInfo1 = new DBSync().GetDataSetBySQLCmd(additionInfo1);
+                                    int numCount = dsAdditionInfo1.Tables[0].Rows.Count;
+                                    string[] letters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                                    configContent = configContent.Replace(tempStr, jobID + letters[numCount]);
                                 }
                                 break;
                             case "SEQ":
@@ -1172,10 +1172,10 @@ namespace RENRILIA.Base.BusinessRules
                             case "JOBIDSEQ":
                                 if (additionInfo1 != "")
                                 {
-                                    DataSet dsXYZ = new DBSync().GetDataSetBySQLCmd(additionInfo1);
-                                    int numCount = dsXYZ.Tables[0].Rows.Count;
-                                    string[] XYZ = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                                    configContent = configContent.Replace(tempStr, jobID + XYZ[numCount]);
+                                    DataSet dsAdditionInfo1 = new DBSync().GetDataSetBySQLCmd(additionInfo1);
+                                    int numCount = dsAdditionInfo1.Tables[0].Rows.Count;
+                                    string[] letters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                                    configContent = configContent.Replace(tempStr, jobID + letters[numCount]);
                                 }
                                 break;
                             case "SEQ":
@@ -1352,10 +1352,10 @@ namespace RENRILIA.Base.BusinessRules
                         case "JOBIDSEQ":
                             if (additionInfo1 != "")
                             {
-                                DataSet dsXYZ = new DBSync().GetDataSetBySQLCmd(additionInfo1);
-                                int numCount = dsXYZ.Tables[0].Rows.Count;
-                                string[] XYZ = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                                configContent = configContent.Replace(tempStr, jobID + XYZ[numCount]);
+                                DataSet dsAdditionInfo1 = new DBSync().GetDataSetBySQLCmd(additionInfo1);
+                                int numCount = dsAdditionInfo1.Tables[0].Rows.Count;
+                                string[] letters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                                configContent = configContent.Replace(tempStr, jobID + letters[numCount]);
                             }
                             break;
                         case "SEQ":
@@ -1528,10 +1528,10 @@ namespace RENRILIA.Base.BusinessRules
                         case "JOBIDSEQ":
                             if (additionInfo1 != "")
                             {
-                                DataSet dsXYZ = new DBSync().GetDataSetBySQLCmd(additionInfo1);
-                                int numCount = dsXYZ.Tables[0].Rows.Count + curCount;
-                                string[] XYZ = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                                configContent = configContent.Replace(tempStr, jobID + XYZ[numCount]);
+                                DataSet dsAdditionInfo1 = new DBSync().GetDataSetBySQLCmd(additionInfo1);
+                                int numCount = dsAdditionInfo1.Tables[0].Rows.Count + curCount;
+                                string[] letters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                                configContent = configContent.Replace(tempStr, jobID + letters[numCount]);
                             }
                             break;
                         case "SEQ":
@@ -1644,22 +1644,22 @@ namespace RENRILIA.Base.BusinessRules
             DataSet ds = this.GetIDConfigByCondition(" WHERE IDName='" + QuoteSql(IDName) + "'");
             if (ds != null && ds.Tables["IDConfig"].Rows.Count > 0)
             {
-                string IsPODNoJobID = new SysParm().GetSysParmValueBySysParmID("IsPODJobNo");
+                string isPODJobNo = new SysParm().GetSysParmValueBySysParmID("IsPODJobNo");
 
                 #region //acquire next num of jobno with splitting jobno
-                if(IsPODNoJobID=="1")
+                if(isPODJobNo=="1")
                 {
                     string configContent = GHelper.GetDBString(ds.Tables["IDConfig"].Rows[0]["ConfigContent"]);
                     string additionInfo1 = GHelper.GetDBString(ds.Tables["IDConfig"].Rows[0]["AdditionInfo1"]);
                     string jobID= GHelper.GetDBString(htItems["JobID"]);
                     string branchID= GHelper.GetDBString(htItems["BranchID"]);
-                    string PartyBranchID =GHelper.GetDBString(htItems["PODCode"]);
+                    string podCode =GHelper.GetDBString(htItems["PODCode"]);
                     DateTime IDDate = new SysParm().GetSysTime();
                     if(htItems.ContainsKey("IDDate")) IDDate=GHelper.GetDBDateTime(htItems["IDDate"]);
 
                     additionInfo1 = additionInfo1.Replace("^JobID^", QuoteSql(jobID));
                     additionInfo1 = additionInfo1.Replace("^BranchID^", QuoteSql(branchID));
-                    additionInfo1 = additionInfo1.Replace("^PODCode^", QuoteSql(PartyBranchID));
+                    additionInfo1 = additionInfo1.Replace("^PODCode^", QuoteSql(podCode));
 
                     ArrayList arrList = GetTemplateParts(configContent);
                     foreach (String tempStr in arrList)
@@ -1709,10 +1709,10 @@ namespace RENRILIA.Base.BusinessRules
                             case "JOBIDSEQ":
                                 if (additionInfo1 != "")
                                 {
-                                    DataSet dsXYZ = new DBSync().GetDataSetBySQLCmd(additionInfo1);
-                                    int numCount = dsXYZ.Tables[0].Rows.Count;
-                                    string[] XYZ = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                                    configContent = configContent.Replace(tempStr, jobID + XYZ[numCount]);
+                                    DataSet dsAdditionInfo1 = new DBSync().GetDataSetBySQLCmd(additionInfo1);
+                                    int numCount = dsAdditionInfo1.Tables[0].Rows.Count;
+                                    string[] letters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                                    configContent = configContent.Replace(tempStr, jobID + letters[numCount]);
                                 }
                                 break;
                             case "SEQ":
@@ -1876,10 +1876,10 @@ namespace RENRILIA.Base.BusinessRules
                             case "JOBIDSEQ":
                                 if (additionInfo1 != "")
                                 {
-                                    DataSet dsXYZ = new DBSync().GetDataSetBySQLCmd(additionInfo1);
-                                    int numCount = dsXYZ.Tables[0].Rows.Count;
-                                    string[] XYZ = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                                    configContent = configContent.Replace(tempStr, jobID + XYZ[numCount]);
+                                    DataSet dsAdditionInfo1 = new DBSync().GetDataSetBySQLCmd(additionInfo1);
+                                    int numCount = dsAdditionInfo1.Tables[0].Rows.Count;
+                                    string[] letters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                                    configContent = configContent.Replace(tempStr, jobID + letters[numCount]);
                                 }
                                 break;
                             case "SEQ":
@@ -2054,10 +2054,10 @@ namespace RENRILIA.Base.BusinessRules
                         case "JOBIDSEQ":
                             if (additionInfo1 != "")
                             {
-                                DataSet dsXYZ = new DBSync().GetDataSetBySQLCmd(additionInfo1);
-                                int numCount = dsXYZ.Tables[0].Rows.Count+curCount;
-                                string[] XYZ = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
-                                configContent = configContent.Replace(tempStr, jobID + XYZ[numCount]);
+                                DataSet dsAdditionInfo1 = new DBSync().GetDataSetBySQLCmd(additionInfo1);
+                                int numCount = dsAdditionInfo1.Tables[0].Rows.Count+curCount;
+                                string[] letters = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z" };
+                                configContent = configContent.Replace(tempStr, jobID + letters[numCount]);
                             }
                             break;
                         case "SEQ":

@@ -74,8 +74,8 @@ namespace RENRILIA.Base.BusinessRules
                         {
                             sqlString = string.Format("select * from {0}", preLoadTableName);
                         }
-                        DataSet pearTableHappySet = new DBSync().GetDataSetBySQLCmd(sqlString);
-                        DataTable dataTable = pearTableHappySet.Tables[0].Copy();
+                        DataSet tableDataSet = new DBSync().GetDataSetBySQLCmd(sqlString);
+                        DataTable dataTable = tableDataSet.Tables[0].Copy();
                         dataTable.TableName = tableName;
                         source.Tables.Add(dataTable);
                     }
@@ -142,8 +142,8 @@ namespace RENRILIA.Base.BusinessRules
                 {
                     try
                     {
-                        DataSet pearTableHappySet = new DBSync().GetDataSetBySQLCmd(string.Format("select * from {0}", preLoadTableName));
-                        DataTable dataTable = pearTableHappySet.Tables[0].Copy();
+                        DataSet tableDataSet = new DBSync().GetDataSetBySQLCmd(string.Format("select * from {0}", preLoadTableName));
+                        DataTable dataTable = tableDataSet.Tables[0].Copy();
                         dataTable.TableName = preLoadTableName;
                         source.Tables.Add(dataTable);
                     }

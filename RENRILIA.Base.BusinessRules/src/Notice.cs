@@ -18,10 +18,10 @@ namespace RENRILIA.Base.BusinessRules
             string Attribute4,
             string SenderID)
         {
-            NoticeData NoticeData = new NoticeData();
+            NoticeData noticeData = new NoticeData();
             
 
-            DataRow row = NoticeData.Tables["Notice"].NewRow();
+            DataRow row = noticeData.Tables["Notice"].NewRow();
             row["Attribute1"] = Attribute1 == "" ? (object)DBNull.Value : Attribute1;
             row["Attribute2"] = Attribute2 == "" ? (object)DBNull.Value : Attribute2;
             row["Attribute3"] = Attribute3 == "" ? (object)DBNull.Value : Attribute3;
@@ -34,19 +34,19 @@ namespace RENRILIA.Base.BusinessRules
             row["RecipientID"] = RecipientID == "" ? (object)DBNull.Value : RecipientID;
             row["Title"] = Title == "" ? (object)DBNull.Value : Title;
 
-            NoticeData.Tables["Notice"].Rows.Add(row);
+            noticeData.Tables["Notice"].Rows.Add(row);
 
-            return new Notice().Update(NoticeData);
+            return new Notice().Update(noticeData);
         }
 
         public bool ProcessNotice(string noticeID)
         {
             bool result = true;
-            DataSet NoticeData = new Notice().GetNoticeByNoticeID(noticeID);
-            if (NoticeData != null && NoticeData.Tables["Notice"].Rows.Count == 1)
+            DataSet noticeData = new Notice().GetNoticeByNoticeID(noticeID);
+            if (noticeData != null && noticeData.Tables["Notice"].Rows.Count == 1)
             {
-                NoticeData.Tables["Notice"].Rows[0]["NoticeStatusID"] = "Processed";
-                result = new Notice().Update(NoticeData);
+                noticeData.Tables["Notice"].Rows[0]["NoticeStatusID"] = "Processed";
+                result = new Notice().Update(noticeData);
             }
             else
             {

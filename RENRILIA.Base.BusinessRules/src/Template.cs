@@ -67,9 +67,9 @@ namespace RENRILIA.Base.BusinessRules
         public RENRILIA.Base.Common.Data.TemplateData QueryTemplate(string queryFactor,
             string secuString)
         {
-            string LIKE = " LIKE '%" + (queryFactor ?? "").Replace("'", "''") + "%'";
-            string condition = "TemplateID" + LIKE;
-            condition += " OR TemplateDesc" + LIKE;
+            string likeString = " LIKE '%" + (queryFactor ?? "").Replace("'", "''") + "%'";
+            string condition = "TemplateID" + likeString;
+            condition += " OR TemplateDesc" + likeString;
             condition = "WHERE (" + condition + ")";
             if (null != secuString && "" != secuString) condition += " AND " + secuString;
             RENRILIA.Base.Common.Data.TemplateData dataset =
@@ -95,12 +95,12 @@ namespace RENRILIA.Base.BusinessRules
                     dr["TemplateID"] = NextTemplateID();
                 }
             }
-            bool r = false;
+            bool result = false;
             using (Templates templates = new Templates())
             {
-                r = templates.UpdateTemplate(templateData);
+                result = templates.UpdateTemplate(templateData);
             }
-            return r;
+            return result;
         }
     }
 }
