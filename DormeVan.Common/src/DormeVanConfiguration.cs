@@ -57,8 +57,8 @@ namespace DormeVan.Common
             {
                 dbConnectionString = DATAACCESS_CONNECTIONSTRING_DEFAULT;
                 pageCacheExpiresInSeconds = WEB_PAGECACHEEXPIRESINSECONDS_DEFAULT;
-                enablePageCache = true;
-                enableSsl = false;
+                enablePageCache = WEB_ENABLEPAGECACHE_DEFAULT;
+                enableSsl = WEB_ENABLESSL_DEFAULT;
             }
             else
             {
@@ -66,8 +66,8 @@ namespace DormeVan.Common
                 // missing.
                 dbConnectionString = SystemFrameworks.ApplicationConfiguration.ReadSetting(nvc, DATAACCESS_CONNECTIONSTRING, DATAACCESS_CONNECTIONSTRING_DEFAULT);
                 pageCacheExpiresInSeconds = SystemFrameworks.ApplicationConfiguration.ReadSetting(nvc, WEB_PAGECACHEEXPIRESINSECONDS, WEB_PAGECACHEEXPIRESINSECONDS_DEFAULT);
-                enablePageCache = SystemFrameworks.ApplicationConfiguration.ReadSetting(nvc, WEB_ENABLEPAGECACHE, true);
-                enableSsl = SystemFrameworks.ApplicationConfiguration.ReadSetting(nvc, WEB_ENABLESSL, false);
+                enablePageCache = SystemFrameworks.ApplicationConfiguration.ReadSetting(nvc, WEB_ENABLEPAGECACHE, WEB_ENABLEPAGECACHE_DEFAULT);
+                enableSsl = SystemFrameworks.ApplicationConfiguration.ReadSetting(nvc, WEB_ENABLESSL, WEB_ENABLESSL_DEFAULT);
             }
             // The return value is null when the defaults were used.
             return nvc;

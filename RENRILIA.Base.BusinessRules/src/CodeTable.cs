@@ -59,7 +59,7 @@ namespace RENRILIA.Base.BusinessRules
                     }
                 }
                 string shortTableName = tableName;
-                String[] nameParts = tableName.Split(new Char[] { (char)0x2E });
+                String[] nameParts = tableName.Split('.');
                 if (nameParts.Length >= 3)
                 {
                     shortTableName = nameParts[2];

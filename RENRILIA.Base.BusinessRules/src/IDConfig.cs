@@ -121,19 +121,16 @@ namespace RENRILIA.Base.BusinessRules
                             configContent = configContent.Replace(tempStr, tmpJobYear);
                             break;
                         case "YEAR":
-                            int yearTmp = new SysParm().GetSysTime().Year;
-                            string curYear = yearTmp.ToString("0000");
+                            string curYear = new SysParm().GetSysTime().Year.ToString("0000");
                             string realCurYear = curYear.Substring(curYear.Length - len);
                             configContent = configContent.Replace(tempStr, realCurYear);
                             break;
                         case "MONTH":
-                            int monthTmp = new SysParm().GetSysTime().Month;
-                            string curMonth = monthTmp.ToString("00");
+                            string curMonth = new SysParm().GetSysTime().Month.ToString("00");
                             configContent = configContent.Replace(tempStr, curMonth);
                             break;
                         case "DAY":
-                            int dayTmp = new SysParm().GetSysTime().Day;
-                            string curDay = dayTmp.ToString("00");
+                            string curDay = new SysParm().GetSysTime().Day.ToString("00");
                             configContent = configContent.Replace(tempStr, curDay);
                             break;
                         case "BRANCHID":
@@ -294,19 +291,16 @@ namespace RENRILIA.Base.BusinessRules
                             configContent = configContent.Replace(tempStr, tmpJobYear);
                             break;
                         case "YEAR":
-                            int yearTmp = new SysParm().GetSysTime().Year;
-                            string curYear = yearTmp.ToString("0000");
+                            string curYear = new SysParm().GetSysTime().Year.ToString("0000");
                             string realCurYear = curYear.Substring(curYear.Length - len);
                             configContent = configContent.Replace(tempStr, realCurYear);
                             break;
                         case "MONTH":
-                            int monthTmp = new SysParm().GetSysTime().Month;
-                            string curMonth = monthTmp.ToString("00");
+                            string curMonth = new SysParm().GetSysTime().Month.ToString("00");
                             configContent = configContent.Replace(tempStr, curMonth);
                             break;
                         case "DAY":
-                            int dayTmp = new SysParm().GetSysTime().Day;
-                            string curDay = dayTmp.ToString("00");
+                            string curDay = new SysParm().GetSysTime().Day.ToString("00");
                             configContent = configContent.Replace(tempStr, curDay);
                             break;
                         case "BRANCHID":
@@ -463,19 +457,16 @@ namespace RENRILIA.Base.BusinessRules
                             configContent = configContent.Replace(tempStr, tmpJobYear);
                             break;
                         case "YEAR":
-                            int yearTmp = new SysParm().GetSysTime().Year;
-                            string curYear = yearTmp.ToString("0000");
+                            string curYear = new SysParm().GetSysTime().Year.ToString("0000");
                             string realCurYear = curYear.Substring(curYear.Length - len);
                             configContent = configContent.Replace(tempStr, realCurYear);
                             break;
                         case "MONTH":
-                            int monthTmp = new SysParm().GetSysTime().Month;
-                            string curMonth = monthTmp.ToString("00");
+                            string curMonth = new SysParm().GetSysTime().Month.ToString("00");
                             configContent = configContent.Replace(tempStr, curMonth);
                             break;
                         case "DAY":
-                            int dayTmp = new SysParm().GetSysTime().Day;
-                            string curDay = dayTmp.ToString("00");
+                            string curDay = new SysParm().GetSysTime().Day.ToString("00");
                             configContent = configContent.Replace(tempStr, curDay);
                             break;
                         case "BRANCHID":
@@ -631,19 +622,16 @@ namespace RENRILIA.Base.BusinessRules
                             configContent = configContent.Replace(tempStr, tmpJobYear);
                             break;
                         case "YEAR":
-                            int yearTmp = new SysParm().GetSysTime().Year;
-                            string curYear = yearTmp.ToString("0000");
+                            string curYear = new SysParm().GetSysTime().Year.ToString("0000");
                             string realCurYear = curYear.Substring(curYear.Length - len);
                             configContent = configContent.Replace(tempStr, realCurYear);
                             break;
                         case "MONTH":
-                            int monthTmp = new SysParm().GetSysTime().Month;
-                            string curMonth = monthTmp.ToString("00");
+                            string curMonth = new SysParm().GetSysTime().Month.ToString("00");
                             configContent = configContent.Replace(tempStr, curMonth);
                             break;
                         case "DAY":
-                            int dayTmp = new SysParm().GetSysTime().Day;
-                            string curDay = dayTmp.ToString("00");
+                            string curDay = new SysParm().GetSysTime().Day.ToString("00");
                             configContent = configContent.Replace(tempStr, curDay);
                             break;
                         case "BRANCHID":
@@ -799,19 +787,16 @@ namespace RENRILIA.Base.BusinessRules
                             configContent = configContent.Replace(tempStr, tmpJobYear);
                             break;
                         case "YEAR":
-                            int yearTmp = new SysParm().GetSysTime().Year;
-                            string curYear = yearTmp.ToString("0000");
+                            string curYear = new SysParm().GetSysTime().Year.ToString("0000");
                             string realCurYear = curYear.Substring(curYear.Length - len);
                             configContent = configContent.Replace(tempStr, realCurYear);
                             break;
                         case "MONTH":
-                            int monthTmp = new SysParm().GetSysTime().Month;
-                            string curMonth = monthTmp.ToString("00");
+                            string curMonth = new SysParm().GetSysTime().Month.ToString("00");
                             configContent = configContent.Replace(tempStr, curMonth);
                             break;
                         case "DAY":
-                            int dayTmp = new SysParm().GetSysTime().Day;
-                            string curDay = dayTmp.ToString("00");
+                            string curDay = new SysParm().GetSysTime().Day.ToString("00");
                             configContent = configContent.Replace(tempStr, curDay);
                             break;
                         case "BRANCHID":
@@ -982,19 +967,16 @@ namespace RENRILIA.Base.BusinessRules
                                 configContent = configContent.Replace(tempStr, tmpJobYear);
                                 break;
                             case "YEAR":
-                                int yearTmp = IDDate.Year;
-                                string curYear = yearTmp.ToString("0000");
+                                string curYear = IDDate.Year.ToString("0000");
                                 string realCurYear = curYear.Substring(curYear.Length - len);
                                 configContent = configContent.Replace(tempStr, realCurYear);
                                 break;
                             case "MONTH":
-                                int monthTmp = IDDate.Month;
-                                string curMonth = monthTmp.ToString("00");
+                                string curMonth = IDDate.Month.ToString("00");
                                 configContent = configContent.Replace(tempStr, curMonth);
                                 break;
                             case "DAY":
-                                int dayTmp = IDDate.Day;
-                                string curDay = dayTmp.ToString("00");
+                                string curDay = IDDate.Day.ToString("00");
                                 configContent = configContent.Replace(tempStr, curDay);
                                 break;
                             case "BRANCHID":
@@ -1151,19 +1133,16 @@ namespace RENRILIA.Base.BusinessRules
                                 configContent = configContent.Replace(tempStr, tmpJobYear);
                                 break;
                             case "YEAR":
-                                int yearTmp = IDDate.Year;
-                                string curYear = yearTmp.ToString("0000");
+                                string curYear = IDDate.Year.ToString("0000");
                                 string realCurYear = curYear.Substring(curYear.Length - len);
                                 configContent = configContent.Replace(tempStr, realCurYear);
                                 break;
                             case "MONTH":
-                                int monthTmp = IDDate.Month;
-                                string curMonth = monthTmp.ToString("00");
+                                string curMonth = IDDate.Month.ToString("00");
                                 configContent = configContent.Replace(tempStr, curMonth);
                                 break;
                             case "DAY":
-                                int dayTmp = IDDate.Day;
-                                string curDay = dayTmp.ToString("00");
+                                string curDay = IDDate.Day.ToString("00");
                                 configContent = configContent.Replace(tempStr, curDay);
                                 break;
                             case "BRANCHID":
@@ -1331,19 +1310,16 @@ namespace RENRILIA.Base.BusinessRules
                             configContent = configContent.Replace(tempStr, tmpJobYear);
                             break;
                         case "YEAR":
-                            int yearTmp = IDDate.Year;
-                            string curYear = yearTmp.ToString("0000");
+                            string curYear = IDDate.Year.ToString("0000");
                             string realCurYear = curYear.Substring(curYear.Length - len);
                             configContent = configContent.Replace(tempStr, realCurYear);
                             break;
                         case "MONTH":
-                            int monthTmp = IDDate.Month;
-                            string curMonth = monthTmp.ToString("00");
+                            string curMonth = IDDate.Month.ToString("00");
                             configContent = configContent.Replace(tempStr, curMonth);
                             break;
                         case "DAY":
-                            int dayTmp = IDDate.Day;
-                            string curDay = dayTmp.ToString("00");
+                            string curDay = IDDate.Day.ToString("00");
                             configContent = configContent.Replace(tempStr, curDay);
                             break;
                         case "BRANCHID":
@@ -1507,19 +1483,16 @@ namespace RENRILIA.Base.BusinessRules
                             configContent = configContent.Replace(tempStr, tmpJobYear);
                             break;
                         case "YEAR":
-                            int yearTmp = IDDate.Year;
-                            string curYear = yearTmp.ToString("0000");
+                            string curYear = IDDate.Year.ToString("0000");
                             string realCurYear = curYear.Substring(curYear.Length - len);
                             configContent = configContent.Replace(tempStr, realCurYear);
                             break;
                         case "MONTH":
-                            int monthTmp = IDDate.Month;
-                            string curMonth = monthTmp.ToString("00");
+                            string curMonth = IDDate.Month.ToString("00");
                             configContent = configContent.Replace(tempStr, curMonth);
                             break;
                         case "DAY":
-                            int dayTmp = IDDate.Day;
-                            string curDay = dayTmp.ToString("00");
+                            string curDay = IDDate.Day.ToString("00");
                             configContent = configContent.Replace(tempStr, curDay);
                             break;
                         case "BRANCHID":
@@ -1688,19 +1661,16 @@ namespace RENRILIA.Base.BusinessRules
                                 configContent = configContent.Replace(tempStr, tmpJobYear);
                                 break;
                             case "YEAR":
-                                int yearTmp = IDDate.Year;
-                                string curYear = yearTmp.ToString("0000");
+                                string curYear = IDDate.Year.ToString("0000");
                                 string realCurYear = curYear.Substring(curYear.Length - len);
                                 configContent = configContent.Replace(tempStr, realCurYear);
                                 break;
                             case "MONTH":
-                                int monthTmp = IDDate.Month;
-                                string curMonth = monthTmp.ToString("00");
+                                string curMonth = IDDate.Month.ToString("00");
                                 configContent = configContent.Replace(tempStr, curMonth);
                                 break;
                             case "DAY":
-                                int dayTmp = IDDate.Day;
-                                string curDay = dayTmp.ToString("00");
+                                string curDay = IDDate.Day.ToString("00");
                                 configContent = configContent.Replace(tempStr, curDay);
                                 break;
                             case "BRANCHID":
@@ -1855,19 +1825,16 @@ namespace RENRILIA.Base.BusinessRules
                                 configContent = configContent.Replace(tempStr, tmpJobYear);
                                 break;
                             case "YEAR":
-                                int yearTmp = IDDate.Year;
-                                string curYear = yearTmp.ToString("0000");
+                                string curYear = IDDate.Year.ToString("0000");
                                 string realCurYear = curYear.Substring(curYear.Length - len);
                                 configContent = configContent.Replace(tempStr, realCurYear);
                                 break;
                             case "MONTH":
-                                int monthTmp = IDDate.Month;
-                                string curMonth = monthTmp.ToString("00");
+                                string curMonth = IDDate.Month.ToString("00");
                                 configContent = configContent.Replace(tempStr, curMonth);
                                 break;
                             case "DAY":
-                                int dayTmp = IDDate.Day;
-                                string curDay = dayTmp.ToString("00");
+                                string curDay = IDDate.Day.ToString("00");
                                 configContent = configContent.Replace(tempStr, curDay);
                                 break;
                             case "BRANCHID":
@@ -2033,19 +2000,16 @@ namespace RENRILIA.Base.BusinessRules
                             configContent = configContent.Replace(tempStr, tmpJobYear);
                             break;
                         case "YEAR":
-                            int yearTmp = IDDate.Year;
-                            string curYear = yearTmp.ToString("0000");
+                            string curYear = IDDate.Year.ToString("0000");
                             string realCurYear = curYear.Substring(curYear.Length - len);
                             configContent = configContent.Replace(tempStr, realCurYear);
                             break;
                         case "MONTH":
-                            int monthTmp = IDDate.Month;
-                            string curMonth = monthTmp.ToString("00");
+                            string curMonth = IDDate.Month.ToString("00");
                             configContent = configContent.Replace(tempStr, curMonth);
                             break;
                         case "DAY":
-                            int dayTmp = IDDate.Day;
-                            string curDay = dayTmp.ToString("00");
+                            string curDay = IDDate.Day.ToString("00");
                             configContent = configContent.Replace(tempStr, curDay);
                             break;
                         case "BRANCHID":

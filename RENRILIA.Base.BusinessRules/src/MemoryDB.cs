@@ -70,7 +70,7 @@ namespace RENRILIA.Base.BusinessRules
                 {
                     try
                     {
-                        if (GHelper.GetDBString(sqlString) == "")
+                        if (sqlString == "")
                         {
                             sqlString = string.Format("select * from {0}", preLoadTableName);
                         }

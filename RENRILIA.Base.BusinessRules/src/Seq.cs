@@ -20,12 +20,12 @@ namespace RENRILIA.Base.BusinessRules
 		//以下为GetCurValue（单个的，无事务）
 		public int GetCurValue(string objectID)
 		{
-			SeqData seqData=new SeqData();
+			SeqData seqData;
 			int returnValue=0;
 
 			using(Seqs seqs=new Seqs())
 			{
-				seqData=(SeqData)seqs.LoadSeqByCondition("WHERE ObjectID='"+SqlValue.Escape(objectID)+"' AND ObjectParm1 IS NULL AND ObjectParm2 IS NULL AND ObjectParm3 IS NULL");
+				seqData=seqs.LoadSeqByCondition("WHERE ObjectID='"+SqlValue.Escape(objectID)+"' AND ObjectParm1 IS NULL AND ObjectParm2 IS NULL AND ObjectParm3 IS NULL");
 				switch(seqData.Tables["Seq"].Rows.Count)
 				{
 					case 0:
@@ -51,12 +51,12 @@ namespace RENRILIA.Base.BusinessRules
 
 		public int GetCurValue(string objectID, string objectParm1)
 		{
-			SeqData seqData=new SeqData();
+			SeqData seqData;
 			int returnValue=0;
 
 			using(Seqs seqs=new Seqs())
 			{
-				seqData=(SeqData)seqs.LoadSeqByCondition(" WHERE ObjectParm1='"+SqlValue.Escape(objectParm1)+"' AND ObjectID='"+SqlValue.Escape(objectID)+"' AND ObjectParm2 IS NULL AND ObjectParm3 IS NULL");
+				seqData=seqs.LoadSeqByCondition(" WHERE ObjectParm1='"+SqlValue.Escape(objectParm1)+"' AND ObjectID='"+SqlValue.Escape(objectID)+"' AND ObjectParm2 IS NULL AND ObjectParm3 IS NULL");
 				switch(seqData.Tables["Seq"].Rows.Count)
 				{
 					case 0:
@@ -83,12 +83,12 @@ namespace RENRILIA.Base.BusinessRules
 
 		public int GetCurValue(string objectID, string objectParm1, string objectParm2)
 		{
-			SeqData seqData=new SeqData();
+			SeqData seqData;
 			int returnValue=0;
 
 			using(Seqs seqs=new Seqs())
 			{
-				seqData=(SeqData)seqs.LoadSeqByCondition
+				seqData=seqs.LoadSeqByCondition
 					(" WHERE ObjectParm1='"+SqlValue.Escape(objectParm1)+"' AND ObjectParm2='"+SqlValue.Escape(objectParm2)+"' AND ObjectID='"+SqlValue.Escape(objectID)+"' AND ObjectParm3 IS NULL");
 				switch(seqData.Tables["Seq"].Rows.Count)
 				{
@@ -117,12 +117,12 @@ namespace RENRILIA.Base.BusinessRules
 
 		public int GetCurValue(string objectID, string objectParm1, string objectParm2, string objectParm3)
 		{
-			SeqData seqData=new SeqData();
+			SeqData seqData;
 			int returnValue=0;
 
 			using(Seqs seqs=new Seqs())
 			{
-				seqData=(SeqData)seqs.LoadSeqByCondition(" WHERE ObjectParm1='"+SqlValue.Escape(objectParm1)+"' AND ObjectParm2='"+SqlValue.Escape(objectParm2)+"' AND ObjectParm3='"+SqlValue.Escape(objectParm3)+"' AND ObjectID='"+SqlValue.Escape(objectID)+"'");
+				seqData=seqs.LoadSeqByCondition(" WHERE ObjectParm1='"+SqlValue.Escape(objectParm1)+"' AND ObjectParm2='"+SqlValue.Escape(objectParm2)+"' AND ObjectParm3='"+SqlValue.Escape(objectParm3)+"' AND ObjectID='"+SqlValue.Escape(objectID)+"'");
 				switch(seqData.Tables["Seq"].Rows.Count)
 				{
 					case 0:
@@ -235,7 +235,7 @@ namespace RENRILIA.Base.BusinessRules
 		//以下为多个连续的（有事务）
 		public SeqData GetMultiNextValue(string condition, SqlTransaction tx , SqlConnection conn)
 		{
-			SeqData seqData=new SeqData();
+			SeqData seqData;
 			int curSeqValue=0;
 
 			using(Seqs seqs=new Seqs())
